@@ -66,14 +66,14 @@ namespace LorsaRix.Settings
             
         }
 
-        public void SaveStringSetting(Enumerators.SettingNames settingGroups,
+        public void SaveStringSetting(Enumerators.settingGroups settingGroups,
             Enumerators.SettingNames SettingNames, string settingValue)
         {
             if (!String.IsNullOrEmpty(settingValue))
             {
                 string sg = settingGroups.ToString();
                 string sn = SettingNames.ToString();
-                ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+                ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
                 sKey.StoreSetting(sn, settingValue);
                 ISS.SettingsFile.Update();
             }
@@ -85,7 +85,7 @@ namespace LorsaRix.Settings
             {
                 string sg = Enumerators.settingGroups.Setup.ToString();
                 string sn = settingNames.ToString();
-                ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+                ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
                 sKey.StoreSetting(sn, settingValue);
                 ISS.SettingsFile.Update();
             }
@@ -95,7 +95,7 @@ namespace LorsaRix.Settings
         {
             string sg = Enumerators.settingGroups.Setup.ToString();
             string sn = settingNames.ToString();
-            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
             sKey.StoreSetting(sn, settingValue);
 
             ISS.SettingsFile.Update();
@@ -107,7 +107,7 @@ namespace LorsaRix.Settings
         {
             string sg = settingGroups.ToString();
             string sn = settingNames.ToString();
-            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
          
             sKey.StoreSetting(sn, settingValue);
             ISS.SettingsFile.Update();
@@ -118,7 +118,7 @@ namespace LorsaRix.Settings
         {
             string sg = settingGroups.ToString();
             string sn = SettingNames.ToString();
-            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
             sKey.StoreSetting(sn, settingValue);
             ISS.SettingsFile.Update();
         }
@@ -127,7 +127,7 @@ namespace LorsaRix.Settings
         {
             string sg = Enumerators.settingGroups.Setup.ToString();
             string sn = settingNames.ToString();
-            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg);
+            ISS.SettingsKey sKey = ISS.SettingsFile.Settings.CreateSubKey(sg).CreateSubKey(sn);
             sKey.StoreSetting(sn, settingValue);
             ISS.SettingsFile.Update();
         }
