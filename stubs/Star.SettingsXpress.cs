@@ -83,7 +83,7 @@ namespace Star.SettingsXpress
         public int GetSetting(string name, int defaultValue)
         {
             int value;
-            return int.TryParse(GetSetting(name, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
+            return TryParseInt(GetSetting(name, null), out value) ? value : defaultValue;
         }
 
         public bool GetSetting(string name, bool defaultValue)
@@ -107,7 +107,7 @@ namespace Star.SettingsXpress
         public Color GetColor(string name, Color defaultValue)
         {
             int argb;
-            return int.TryParse(GetSetting(name, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out argb) ? Color.FromArgb(argb) : defaultValue;
+            return TryParseInt(GetSetting(name, null), out argb) ? Color.FromArgb(argb) : defaultValue;
         }
 
         private void StorePair(string name, int first, int second)
@@ -120,12 +120,17 @@ namespace Star.SettingsXpress
             string[] parts = (GetSetting(name, null) ?? string.Empty).Split(',');
             int first, second;
             if (parts.Length == 2
-                && int.TryParse(parts[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out first)
-                && int.TryParse(parts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out second))
+                && TryParseInt(parts[0], out first)
+                && TryParseInt(parts[1], out second))
             {
                 return new[] { first, second };
             }
             return null;
+        }
+
+        private static bool TryParseInt(string text, out int value)
+        {
+            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
         }
 
         internal XElement ToXml(XElement element)
