@@ -235,18 +235,18 @@ namespace LorsaRix
             {
                 using (System.IO.BinaryReader binaryReader = new System.IO.BinaryReader(file.OpenRead()))
                 {
-                    byte[] hashVal = mSha512.ComputeHash(binaryReader.ReadBytes((int)file.Length));
+                    byte[] hashVal = mSha512.ComputeHash(binaryReader.BaseStream);
                     binaryReader.Close();
                     return Convert.ToBase64String(hashVal);
                 }
             }
-            catch (System.Security.SecurityException sex)
+            catch (System.Security.SecurityException)
             {
-                return sex.Message;
+                return null;
             }
-            catch (System.IO.IOException ioex)
+            catch (System.IO.IOException)
             {
-                return ioex.Message;
+                return null;
             }
         }
         #endregion

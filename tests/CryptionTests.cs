@@ -59,16 +59,17 @@ namespace LorsaRix.Tests
         }
 
         [Fact]
-        public void FileHashCodeIsSha512InBase64OrTheErrorMessage()
+        public void FileHashCodeIsSha512InBase64OrNull()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "hash me");
-            FileInfo missing = new FileInfo(path + ".missing");
 
             Assert.Equal(Convert.ToBase64String(SHA512.Create().ComputeHash(File.ReadAllBytes(path))),
                 new Cryption().GetFileHashCode(new FileInfo(path)));
-            Assert.Equal(Assert.Throws<FileNotFoundException>(() => missing.OpenRead()).Message,
-                new Cryption().GetFileHashCode(missing));
+            Assert.Null(new Cryption().GetFileHashCode(new FileInfo(path + ".missing")));
+
+            using (FileStream big = new FileStream(path, FileMode.Create)) { big.SetLength(int.MaxValue + 10L); }
+            Assert.Equal(64, Convert.FromBase64String(new Cryption().GetFileHashCode(new FileInfo(path))).Length);
             File.Delete(path);
         }
     }
